@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class pointbooster_amount : MonoBehaviour {
+	UILabel myLabel;
+
+	// Use this for initialization
+	void Start () {
+		myLabel = GetComponent<UILabel> ();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// Read from PlayerPrefs every frame, so a changed booster count shows without any refresh
+		// call.
+		myLabel.text = string.Empty + PlayerPrefs.GetInt ("scoreBooster", 0);
+	}
+}

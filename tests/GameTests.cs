@@ -1,0 +1,168 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// The engine stand-in holds one scene for the whole process.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts the example's scene and types commands into it, as a player of the example would.
+/// </summary>
+public class GameTests {
+	static void Play (params string[] lines) {
+		foreach (string line in lines) {
+			Example.Run(line);
+		}
+	}
+
+	static T Get<T> (string name) { return Example.Find(name).GetComponent<T>(); }
+	static string Label (string name) { return Get<UILabel>(name).text; }
+	static string Colour (string name) { return Get<UISprite>(name).color.ToString(); }
+	static GameManager Game () { return Get<GameManager>("GameManager"); }
+	static string CardColour (int k) { return Game().cardSet[k].GetComponent<SpriteRenderer>().sharedMaterial.color.ToString(); }
+
+	static string Output (params string[] lines) {
+		TextWriter console = Console.Out;
+		StringWriter output = new StringWriter();
+		Console.SetOut(output);
+		try {
+			Play(lines);
+		} finally {
+			Console.SetOut(console);
+		}
+		return output.ToString();
+	}
+
+	[Fact]
+	public void ScoreLabelsShowScoreFinalScoreHighScoreAndMultiplier () {
+		Example.Start("HighScore=500");
+		Assert.Equal("Score", Label("ScoreTitle"));
+		Play("set GameManager ScoreManager.total_Score 120", "set GameManager GameManager.multiplier 2", "hide GamePanel", "show GamePanel", "show GameOver");
+		Assert.Equal("120", Label("Score"));
+		Assert.Equal("SCORE:120", Label("FinalScore"));
+		Assert.Equal("500", Label("HighScore"));
+		Assert.Equal("Score(x2)", Label("ScoreTitle"));
+	}
+
+	[Fact]
+	public void CountersShowHuesBoostersAndAllUnlocked () {
+		Example.Start("TotalHues=33", "scoreBooster=4", "highestColor=14");
+		Play("set GameManager GameManager.hues_Earned 7", "show GameOver", "show ClanScreen");
+		Assert.Equal("7", Label("HuesEarned"));
+		Assert.Equal("33", Label("TotalHues"));
+		Assert.Equal("4", Label("BoosterCount"));
+		Assert.Equal("All unlocked!", Label("UpgradeLabel"));
+	}
+
+	[Fact]
+	public void HintsPromptWarnAndClearOnSwipeOrArrowKey () {
+		Example.Start();
+		Assert.Equal("Swipe to play Hues!", Label("Hint"));
+		Play("swipe");
+		Assert.Equal("", Label("Hint"));
+		Play("set Hint ingameHUD.textMode 3");
+		Assert.Equal("Single Level up may only be used once per round!", Label("Hint"));
+		Play("key left");
+		Assert.Equal("", Label("Hint"));
+		Play("set GameManager TimedMode.timeleft 8");
+		Assert.Equal("Use a Time Booster to add 10 seconds!", Label("Hint"));
+		Play("set GameManager TimedMode.timeleft 5");
+		Assert.Equal("5 Seconds remaining!", Label("Hint"));
+	}
+
+	[Fact]
+	public void TutorialPictureFollowsTheSteps () {
+		Example.Start();
+		Assert.Equal("instruction-1", Get<UISprite>("Instruction").spriteName);
+		Play("set GameManager GameManager.tutorialMode true", "set GameManager GameManager.tutorialStepCount 2");
+		Assert.Equal("instruction-2", Get<UISprite>("Instruction").spriteName);
+		Play("set GameManager GameManager.tutorialGotOrange true");
+		Assert.Equal("instruction-3", Get<UISprite>("Instruction").spriteName);
+		Assert.Equal("RGBA(255, 255, 255, 200)", Colour("Instruction"));
+	}
+
+	[Fact]
+	public void ModeLabelAndPictureFollowTheSavedMode () {
+		Example.Start("GameMode=2");
+		Assert.Equal("Moves", Label("ModeLabel"));
+		Assert.Equal("moves", Get<UITexture>("ModePicture").mainTexture.name);
+		Example.Start();
+		Assert.Equal("Time", Label("ModeLabel"));
+		Assert.Equal("timed", Get<UITexture>("ModePicture").mainTexture.name);
+	}
+
+	[Fact]
+	public void MusicClickMutesGreyAndUnmutesToTheUnlockedColourOrRed () {
+		Example.Start("highestColor=4");
+		Assert.Contains("clicked:MuteMusic", Output("click Music", "wait 1"));
+		Assert.Equal(0, PlayerPrefs.GetInt("MusicOn", 1));
+		Assert.Equal("RGBA(120, 120, 120, 255)", Colour("Music/Icon"));
+		Play("click Music", "wait 1");
+		Assert.Equal(1, PlayerPrefs.GetInt("MusicOn", 0));
+		Assert.Equal(CardColour(4), Colour("Music/Icon"));
+		Play("pref AdaptiveUI 0", "click Music", "click Music");
+		Assert.Equal("RGBA(216, 68, 68, 255)", Colour("Music/Icon"));
+	}
+
+	[Fact]
+	public void SoundClickMutesGreyAndUnmutesToTheUnlockedColour () {
+		Example.Start();
+		Assert.Contains("clicked:MuteSound", Output("click Sound"));
+		Assert.Equal(0, PlayerPrefs.GetInt("SoundOn", 1));
+		Assert.Equal("RGBA(120, 120, 120, 255)", Colour("Sound/Icon"));
+		Play("click Sound", "wait 1");
+		Assert.Equal(1, PlayerPrefs.GetInt("SoundOn", 0));
+		Assert.Equal(CardColour(2), Colour("Sound/Icon"));
+	}
+
+	[Fact]
+	public void AliasShowsPlayerAndSavesTheSubmittedName () {
+		Example.Start();
+		Assert.Equal("Player", Get<UIInput>("Alias").text);
+		Play("submit Alias Zed");
+		Assert.Equal("Zed", PlayerPrefs.GetString("PlayerAlias", ""));
+	}
+
+	[Fact]
+	public void NextColourFollowsCardSetAndTheLastStays () {
+		Example.Start();
+		Assert.Same(Game().cardSet[4], Game().getNextColor(Game().cardSet[3]));
+		Assert.Same(Game().cardSet[14], Game().getNextColor(Game().cardSet[14]));
+	}
+
+	[Fact]
+	public void TimerCountsOnlyUnpausedSeconds () {
+		Example.Start();
+		TimedMode timer = Get<TimedMode>("GameManager");
+		Play("wait 3");
+		Assert.Equal(57, timer.timeleft);
+		Play("set GameManager TimedMode.timePaused true", "wait 2", "set GameManager TimedMode.timePaused false", "wait 1");
+		Assert.Equal(56, timer.timeleft);
+		Assert.True(timer.timerOn);
+	}
+
+	[Fact]
+	public void HintsInMovesAndNoLimitModes () {
+		Example.Start("GameMode=2");
+		Play("set GameManager GameManager.movesRemaining 12");
+		Assert.Equal("Use a Move Booster to get 15 extra moves!", Label("Hint"));
+		Play("set GameManager GameManager.movesRemaining 8");
+		Assert.Equal("8 moves remaining!", Label("Hint"));
+		Example.Start("GameMode=3");
+		for (int k = 0; k < 14; k++) {
+			Play("card 0 " + k % 4 + " " + k / 4);
+		}
+		Assert.Equal("The board's almost full!", Label("Hint"));
+	}
+
+	[Fact]
+	public void WithNothingSavedTimedIsPressedAndThreeCardsAreUnlocked () {
+		Example.Start();
+		Assert.True(Example.Find("Timed/Pressed").activeSelf);
+		Assert.False(Example.Find("Moves/Pressed").activeSelf);
+		Assert.Equal("0", Label("HighScore"));
+		Play("show ClanScreen");
+		Assert.Equal(3, Example.Find("bgBoard").transform.childCount);
+	}
+}

@@ -115,8 +115,8 @@ public static class Example {
 		swap.timedMode = new Texture { name = "timed" };
 		swap.movesMode = new Texture { name = "moves" };
 		Widget("Instruction", panel, "").gameObject.AddComponent<instructionTexture>();
-		Make("Powerup_Single", panel);
-		Make("Powerup_Multiple", panel);
+		Button("Powerup_Single", panel, manager, "clicked_SingleLevelUp");
+		Button("Powerup_Multiple", panel, manager, "clicked_MultipleLevelUp");
 		Label("BoosterCount", panel).With<pointbooster_amount>();
 		gui.gameendlessPanel = Make("GameEndlessPanel");
 		gui.powerupPanel = Make("PowerupPanel");

@@ -20,7 +20,9 @@ public class GameTests {
 	static string Label (string name) { return Get<UILabel>(name).text; }
 	static string Colour (string name) { return Get<UISprite>(name).color.ToString(); }
 	static GameManager Game () { return Get<GameManager>("GameManager"); }
-	static string CardColour (int k) { return Game().cardSet[k].GetComponent<SpriteRenderer>().sharedMaterial.color.ToString(); }
+	static Material CardSet (int k) { return Game().cardSet[k].GetComponent<SpriteRenderer>().sharedMaterial; }
+	static string CardColour (int k) { return CardSet(k).color.ToString(); }
+	static Material Material (string name) { return Get<SpriteRenderer>(name).sharedMaterial; }
 
 	static string Output (params string[] lines) {
 		TextWriter console = Console.Out;
@@ -32,6 +34,48 @@ public class GameTests {
 			Console.SetOut(console);
 		}
 		return output.ToString();
+	}
+
+	[Fact]
+	public void SingleLevelUpTurnsTheTappedCardAloneAndPutsEverythingBack () {
+		Example.Start();
+		TimedMode timer = Get<TimedMode>("GameManager");
+		Play("card 2 0 0", "card 2 1 0", "card 3 2 0", "click Powerup_Single", "wait 1");
+		Assert.Equal("RGBA(200, 200, 200, 255)", Camera.main.backgroundColor.ToString());
+		Assert.False(Example.Find("GamePanel").activeSelf);
+		Assert.False(Example.Find("whereToShowNext").activeSelf);
+		Assert.True(Example.Find("PowerupPanel").activeSelf);
+		Assert.True(timer.timePaused);
+		Assert.True(iTween.Count(Example.Find("Cell00")) > 0);
+		int left = timer.timeleft;
+		Play("tap Foreground");
+		Assert.Same(CardSet(2), Material("Cell00"));
+		Assert.True(Example.Find("PowerupPanel").activeSelf);
+		Play("tap Cell10");
+		Assert.NotEqual(0, Example.Find("Cell10").transform.localEulerAngles.y);
+		Play("wait 2");
+		Assert.Same(CardSet(3), Material("Cell10"));
+		Assert.Same(CardSet(2), Material("Cell00"));
+		Assert.Same(CardSet(3), Material("Cell20"));
+		Assert.Equal(0, Example.Find("Cell10").transform.localEulerAngles.y);
+		Assert.Equal("RGBA(244, 244, 244, 255)", Camera.main.backgroundColor.ToString());
+		Assert.True(Example.Find("GamePanel").activeSelf);
+		Assert.True(Example.Find("whereToShowNext").activeSelf);
+		Assert.False(Example.Find("PowerupPanel").activeSelf);
+		Assert.Equal(left - 2, timer.timeleft);
+	}
+
+	[Fact]
+	public void MultipleLevelUpTurnsEveryCardOfTheTappedColourOnly () {
+		Example.Start();
+		Play("card 2 0 0", "card 2 1 0", "card 3 2 0", "card 4 3 3", "click Powerup_Multiple", "tap Cell00", "wait 1");
+		Assert.Same(CardSet(3), Material("Cell00"));
+		Assert.Same(CardSet(3), Material("Cell10"));
+		Assert.Same(CardSet(3), Material("Cell20"));
+		Assert.Same(CardSet(4), Material("Cell33"));
+		Assert.True(Example.Find("GamePanel").activeSelf);
+		Assert.False(Example.Find("PowerupPanel").activeSelf);
+		Assert.False(Game().powerupInProgress);
 	}
 
 	[Fact]

@@ -43,6 +43,13 @@ public class my_togglebutton : MonoBehaviour {
 		normal.gameObject.SetActive(false);
 		pressed.gameObject.SetActive(true);
 		displayTexture.GetComponent<UIAnchor>().widgetContainer=pressed;
+		// The pressed button is the chosen mode; the other mode buttons beside it are released.
+		PlayerPrefs.SetInt("GameMode",gameMode);
+		foreach(Transform o in transform.parent){
+			if(o!=transform && o.GetComponent<my_togglebutton>()){
+				o.GetComponent<my_togglebutton>().makeInactive();
+			}
+		}
 	}
 	
 	public void makeInactive(){

@@ -137,6 +137,25 @@ public class GameTests {
 	}
 
 	[Fact]
+	public void ModeButtonsPressOnlyTheChosenModeStoreItAndSayIt () {
+		Example.Start();
+		string[] buttons = { "Timed", "Moves", "NoLimit" };
+		string[] messages = { "60 seconds", "75 moves", "no limit" };
+		foreach (int m in new[] { 1, 2, 0 }) {
+			Play("click " + buttons[m]);
+			Assert.Equal(messages[m], Label("Modebased_message"));
+			Assert.True(Get<Transform>("Modebased_message").localPosition.x < 0);
+			Assert.Equal(m + 1, PlayerPrefs.GetInt("GameMode", 0));
+			for (int k = 0; k < buttons.Length; k++) {
+				Assert.Equal(k == m, Example.Find(buttons[k] + "/Pressed").activeSelf);
+			}
+		}
+		Play("hide Home", "show Home");
+		Assert.True(Example.Find("Timed/Pressed").activeSelf);
+		Assert.False(Example.Find("Moves/Pressed").activeSelf);
+	}
+
+	[Fact]
 	public void MusicClickMutesGreyAndUnmutesToTheUnlockedColourOrRed () {
 		Example.Start("highestColor=4");
 		Assert.Contains("clicked:MuteMusic", Output("click Music", "wait 1"));

@@ -37,8 +37,8 @@ public class clanScript : MonoBehaviour {
 		"Charlie Brown is a secret vigilante who goes by the name of 'BrownBags' in order to keep his clan safe from evil",
 		"Born at witches hour, Black is one hell of a daring Hue, only appearing to the truly talented. And occasionally the cute. Which are you?"};
 
-	// Use this for initialization
-	void Start () {
+	// Awake, so the grid is set before the first OnEnable lays it
+	void Awake () {
 
 		// Grid origin and spacing in world units. offsetY is negative, so rows run downward. Cell
 		// (2, 1) sits at x = -1.715 + 2 * 1.133 = 0.551 and y = -37.593 - 1.49765 = -39.09065.

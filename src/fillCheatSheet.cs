@@ -7,8 +7,8 @@ public class fillCheatSheet : MonoBehaviour {
 	public GameObject equals;
 	public GameObject DisplayCS_Panel;
 	public GameObject[] cardSet;
-	// Use this for initialization
-	void Start () {
+	// Awake, so the grid is set before the first OnEnable lays it
+	void Awake () {
 		myGameManager = GameObject.Find("GameManager").GetComponent<GameManager>();
 		startingX = 18.4514f;
 		startingY = 2.03f;

@@ -43,9 +43,9 @@ public class huesearnedtextpopup : MonoBehaviour {
 		float tweenTargetTime = 1f;
 
 		// It drops 0.75 and MoveAdd then raises it 0.425, so the text ends 0.325 below where it
-		// started.
-		transform.localPosition = new Vector3(transform.localPosition.x,transform.localPosition.y - 0.75f,transform.localPosition.z);
+		// started; deactivatePopup puts it back.
 		initialPos = transform.localPosition;
+		transform.localPosition = new Vector3(transform.localPosition.x,transform.localPosition.y - 0.75f,transform.localPosition.z);
 		iTween.MoveAdd(gameObject, iTween.Hash("y", 0.425f,
 		                                       "time", tweenTargetTime));
 		
@@ -65,7 +65,7 @@ public class huesearnedtextpopup : MonoBehaviour {
 	void deactivatePopup()
 	{
 		GetComponent<MeshRenderer>().enabled = false;
-		transform.localEulerAngles = initialPos;
+		transform.localPosition = initialPos;
 		foreach(Transform o in transform.parent)
 		{
 			if(o.GetComponent<SpriteRenderer>())

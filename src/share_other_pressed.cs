@@ -39,7 +39,7 @@ public class share_other_pressed : MonoBehaviour {
 			sharetext_parameterized2 = sharetext_parameterized.Replace("*mode*", "Moves");
 			break;
 		case 3:
-			sharetext_parameterized2 = sharetext_parameterized.Replace("*mode*", "Limitlessess");
+			sharetext_parameterized2 = sharetext_parameterized.Replace("*mode*", "Limitless");
 			break;
 		}
 		

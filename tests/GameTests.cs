@@ -79,6 +79,73 @@ public class GameTests {
 	}
 
 	[Fact]
+	public void ClanLaysUnlockedCardsOnTheGridAddsOnlyNewOnesAndShowsTheTappedOne () {
+		Example.Start("highestColor=3");
+		Play("show ClanScreen", "hide ClanScreen", "pref highestColor 5", "show ClanScreen");
+		Transform board = Example.Find("bgBoard").transform;
+		Assert.Equal(6, board.childCount);
+		for (int k = 0; k < board.childCount; k++) {
+			Assert.Equal(-1.715f + 1.133f * (k % 4), board.GetChild(k).position.x, 3);
+			Assert.Equal(-37.593f - 1.49765f * (k / 4), board.GetChild(k).position.y, 3);
+		}
+		Play("tap bgBoard/Red(Clone)", "wait 1");
+		Assert.Equal("Hotrod Red", Label("Card_Name"));
+		Assert.StartsWith("Red loves eating chillies", Label("Card_Info"));
+		Assert.True(Example.Find("claninfoPanel").activeSelf);
+		Assert.False(Example.Find("clanArea").activeSelf);
+		Assert.Same(CardSet(2), Material("clanCardSelected"));
+		Assert.Equal("Red-face", Get<SpriteRenderer>("clanCardSelected/Face").sprite.name);
+		Assert.Equal("(0, -60, -10)", Camera.main.transform.position.ToString());
+	}
+
+	[Fact]
+	public void CheatSheetLaysRowsUpToTheHighestColourAndClearsWhenHidden () {
+		Example.Start();
+		Play("set GameManager GameManager.currentHighestColor 2", "show CheatSheet");
+		Transform panel = Example.Find("DisplayCS_Panel").transform;
+		Assert.Equal(11, panel.childCount);
+		string[] row = { "Orange(Clone)", "Orange(Clone)", "Equals(Clone)", "Red(Clone)" };
+		int[] child = { 1, 4, 7, 10 };
+		for (int i = 0; i < row.Length; i++) {
+			Transform card = panel.GetChild(child[i]);
+			Assert.Equal(row[i], card.gameObject.name);
+			Assert.Equal(18.4514f + 1.03f * i, card.position.x, 3);
+			Assert.Equal(2.03f - 1.3615f, card.position.y, 3);
+		}
+		Play("hide CheatSheet");
+		Assert.Equal(0, panel.childCount);
+	}
+
+	[Fact]
+	public void EarnedPopupShowsRisesAndGoesBackWhereItStarted () {
+		Example.Start();
+		Play("card 0 1 1");
+		Transform popup = Example.Find("Cell11/Popup").transform;
+		Vector3 start = popup.localPosition;
+		int[] earned = { 120, 7 }, size = { 75, 100 };
+		for (int round = 0; round < earned.Length; round++) {
+			Play("send Cell11/Popup activatePopup " + earned[round], "wait 1");
+			Assert.Equal("+" + earned[round], Get<TextMesh>("Cell11/Popup").text);
+			Assert.Equal(size[round], Get<TextMesh>("Cell11/Popup").fontSize);
+			Assert.True(Get<MeshRenderer>("Cell11/Popup").enabled);
+			Assert.False(Get<SpriteRenderer>("Cell11/Face").enabled);
+			Assert.Equal(start.y - 0.325f, popup.localPosition.y, 3);
+			Play("send Cell11/Popup deactivatePopup");
+			Assert.False(Get<MeshRenderer>("Cell11/Popup").enabled);
+			Assert.True(Get<SpriteRenderer>("Cell11/Face").enabled);
+			Assert.Equal(start, popup.localPosition);
+			Assert.Equal(default(Vector3), popup.localEulerAngles);
+		}
+	}
+
+	[Fact]
+	public void ShareOpensTheSheetWithScoreAndMode () {
+		Example.Start("GameMode=3");
+		Play("set GameManager ScoreManager.total_Score 250", "show GameOver");
+		Assert.Contains("I just scored 250 points (Limitless mode)", Output("click Share"));
+	}
+
+	[Fact]
 	public void ScoreLabelsShowScoreFinalScoreHighScoreAndMultiplier () {
 		Example.Start("HighScore=500");
 		Assert.Equal("Score", Label("ScoreTitle"));

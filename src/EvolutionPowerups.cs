@@ -77,6 +77,9 @@ public class EvolutionPowerups : MonoBehaviour {
 					if(!myGameManager.tutorialMode) {						
 						myGameManager.guiScript.gameendlessPanel.SetActive (true);	
 					}
+					else {
+						myGameManager.guiScript.gamePanel.SetActive (true);
+					}
 				}
 				else {
 					myGameManager.guiScript.gamePanel.SetActive (true);

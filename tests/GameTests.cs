@@ -76,6 +76,12 @@ public class GameTests {
 		Assert.True(Example.Find("GamePanel").activeSelf);
 		Assert.False(Example.Find("PowerupPanel").activeSelf);
 		Assert.False(Game().powerupInProgress);
+
+		// In the endless mode's tutorial the game panel comes back, as after a single level-up.
+		Example.Start("GameMode=3");
+		Play("set GameManager GameManager.tutorialMode true", "card 2 0 0", "click Powerup_Multiple", "tap Cell00", "wait 1");
+		Assert.True(Example.Find("GamePanel").activeSelf);
+		Assert.False(Example.Find("GameEndlessPanel").activeSelf);
 	}
 
 	[Fact]

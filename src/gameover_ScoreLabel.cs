@@ -7,9 +7,9 @@ public class gameover_ScoreLabel : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		myGameManager=GameObject.Find("GameManager").GetComponent<GameManager>() as GameManager;
-		myScoreManager=GameObject.Find("GameManager").GetComponent<ScoreManager>() as ScoreManager;
-		myuilabel=GetComponent<UILabel>() as UILabel;
+		myGameManager=GameObject.Find("GameManager").GetComponent<GameManager>();
+		myScoreManager=GameObject.Find("GameManager").GetComponent<ScoreManager>();
+		myuilabel=GetComponent<UILabel>();
 	}
 	
 	// Update is called once per frame

@@ -18,7 +18,7 @@ public class huesearnedtextpopup : MonoBehaviour {
 	void activatePopup(int HuesEarned)	
 	{
 
-		GetComponent<TextMesh>().text = "+" + HuesEarned;;
+		GetComponent<TextMesh>().text = "+" + HuesEarned;
 
 		// The font shrinks as the number grows. 1000 and up gets 60, 100 to 999 gets 75, 11 to 99
 		// gets 87, and 10 or less gets 100.

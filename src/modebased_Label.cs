@@ -6,8 +6,8 @@ public class modebased_Label : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		myGameManager=GameObject.Find("GameManager").GetComponent<GameManager>() as GameManager;
-		myuilabel=GetComponent<UILabel>() as UILabel;
+		myGameManager=GameObject.Find("GameManager").GetComponent<GameManager>();
+		myuilabel=GetComponent<UILabel>();
 		setLabel();
 	}
 	

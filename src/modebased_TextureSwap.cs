@@ -14,7 +14,7 @@ public class modebased_TextureSwap : MonoBehaviour {
 	/// the texture.
 	/// </summary>
 	void OnEnable(){
-		myGameManager=GameObject.Find("GameManager").GetComponent<GameManager>() as GameManager;
+		myGameManager=GameObject.Find("GameManager").GetComponent<GameManager>();
 		if(myGameManager.gameMode==1){
 			gameObject.GetComponent<UITexture>().mainTexture=timedMode;
 			

@@ -7,7 +7,7 @@ private UISprite mySprite;
 
 	// Use this for initialization
 	void Start () {
-		mySprite=GetComponentInChildren<UISprite>() as UISprite;
+		mySprite=GetComponentInChildren<UISprite>();
 		
 	}
 	void clicked_Music(GameObject go){

@@ -19,14 +19,14 @@ public class musicbuttoncolorchange : MonoBehaviour {
 	/// Reads prefs on every call, so it serves both enable and the broadcast after unmuting.
 	/// </summary>
 	public void checkColor(){
-		myWidget=gameObject.GetComponent<UISprite>() as UISprite;
+		myWidget=gameObject.GetComponent<UISprite>();
 		
 		if(PlayerPrefs.GetInt("MusicOn",1)==1){
 			if(PlayerPrefs.GetInt("AdaptiveUI",1)==1){
 				// Without a stored favourite, index 2 of cardSet is used.
 				colorType=PlayerPrefs.GetInt("highestColor",2);
-				myGameManager=GameObject.Find("GameManager").GetComponent<GameManager>() as GameManager;
-				newColor=myGameManager.cardSet[colorType].gameObject.GetComponent<SpriteRenderer>().sharedMaterial.color;
+				myGameManager=GameObject.Find("GameManager").GetComponent<GameManager>();
+				newColor=myGameManager.cardSet[colorType].GetComponent<SpriteRenderer>().sharedMaterial.color;
 				// Must be stopped before greying, or the running fade overwrites the grey.
 				iTween.ValueTo(gameObject,iTween.Hash("from",myWidget.color,
 											"to",newColor,

@@ -12,7 +12,7 @@ public class my_togglebutton : MonoBehaviour {
 	
 	
 	void OnEnable(){
-		myUIimg=GetComponent<UIImageButton>() as UIImageButton;
+		myUIimg=GetComponent<UIImageButton>();
 		// The preference defaults to 1, so the mode-1 button starts pressed when none is stored.
 		if(PlayerPrefs.GetInt("GameMode",1)==gameMode){
 			pressed.gameObject.SetActive(true);

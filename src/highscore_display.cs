@@ -11,6 +11,6 @@ public class highscore_display : MonoBehaviour {
 		myuilabel = GetComponent<UILabel>();
 		// Read once per enable and not polled. A new high score shows the next time this is
 		// enabled.
-		myuilabel.text = string.Empty + PlayerPrefs.GetInt("HighScore", 0);
+		myuilabel.text = "" + PlayerPrefs.GetInt("HighScore", 0);
 	}
 }

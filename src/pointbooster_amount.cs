@@ -12,6 +12,6 @@ public class pointbooster_amount : MonoBehaviour {
 	void Update () {
 		// Read from PlayerPrefs every frame, so a changed booster count shows without any refresh
 		// call.
-		myLabel.text = string.Empty + PlayerPrefs.GetInt ("scoreBooster", 0);
+		myLabel.text = "" + PlayerPrefs.GetInt ("scoreBooster", 0);
 	}
 }

@@ -17,7 +17,7 @@ public class score_display : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Read every frame, so the label follows total_Score without a change notification.
-		myuilabel.text = string.Empty + myScoreManager.total_Score;
+		myuilabel.text = "" + myScoreManager.total_Score;
 
 	}
 }
